@@ -87,13 +87,24 @@ namespace AlbumViewerTest
         /// </summary>
         private void InitializeComponent()
         {
+            this.toolStrip1 = new ToolStrip();
+            this.toolStripButton2 = new ToolStripButton();
+            this.toolStripButton3 = new ToolStripButton();
             this.SuspendLayout();
+            this.toolStrip1.Items.AddRange(new ToolStripItem[] {
+            this.toolStripButton2,
+            this.toolStripButton3});
+            this.toolStripButton2.Text = "Back";
+            this.toolStripButton2.Click += new EventHandler(this.toolStripButton2_Click);
+            this.toolStripButton3.Text = "Next";
+            this.toolStripButton3.Click += new EventHandler(this.toolStripButton3_Click);
             // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(644, 553);
+            this.Controls.Add(this.toolStrip1);
             this.IsMdiContainer = true;
             this.Name = "Form1";
             this.Text = "Album Viewer";
@@ -106,6 +117,9 @@ namespace AlbumViewerTest
         #region Private Components
 
         private System.ComponentModel.IContainer components;
+        private ToolStrip toolStrip1;
+        private ToolStripButton toolStripButton2;
+        private ToolStripButton toolStripButton3;
 
         #endregion
         
