@@ -182,7 +182,7 @@ namespace AlbumViewerTest
                 count++;
             }
 
-            int a = 0;
+            int offset = 0;
 
             for (int i = 0; i < count; i++)
             {
@@ -201,7 +201,7 @@ namespace AlbumViewerTest
                 {
                     try
                     {
-                        FileInfo fileInfo = files[a + j];
+                        FileInfo fileInfo = files[offset + j];
                         page.Images.Add(fileInfo.Name, MediaFramework.Content.ContentLoader.Load<MediaFramework.Content.ImageObject>(fileInfo.FullName));
                     }
                     catch
@@ -211,7 +211,7 @@ namespace AlbumViewerTest
                 }
 
                 n -= 50;
-                a += 50;
+                offset += 50;
 
                 if (!first)
                 {
